@@ -1,6 +1,7 @@
 using Sunny.UI;
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Obsalin
@@ -69,6 +70,60 @@ namespace Obsalin
             App.TranslateForms.Add(this);
             TranslateForm();
         }
+
+		private void InitializeComponent()
+		{
+			Tab1 = new UITabControl { Name = "Tab1", Dock = DockStyle.Fill };
+			TabOptions = new TabPage { Name = "TabOptions" };
+			TabFilters = new TabPage { Name = "TabFilters" };
+			LblLogin = new UILabel { Name = "LblLogin", Bounds = new Rectangle(15, 12, 300, 23), Font = new Font(Font, FontStyle.Bold) };
+			LblUsername = new UILabel { Name = "LblUsername", Bounds = new Rectangle(30, 40, 115, 23) };
+			Username = new UITextBox { Name = "Username", Bounds = new Rectangle(150, 38, 260, 23) };
+			LblPassword = new UILabel { Name = "LblPassword", Bounds = new Rectangle(30, 70, 115, 23) };
+			Password = new UITextBox { Name = "Password", Bounds = new Rectangle(150, 68, 260, 23), UseSystemPasswordChar = true };
+			LblOptions = new UILabel { Name = "LblOptions", Bounds = new Rectangle(15, 105, 300, 23), Font = LblLogin.Font };
+			IsSaveOnlyHasPhone = new UICheckBox { Name = "IsSaveOnlyHasPhone", Bounds = new Rectangle(30, 130, 400, 23) };
+			LblPhoneFormat = new UILabel { Name = "LblPhoneFormat", Text = "Phone format", Bounds = new Rectangle(30, 162, 115, 23) };
+			PhoneFormat = new UIComboBox { Name = "PhoneFormat", Bounds = new Rectangle(150, 160, 260, 23), DropDownStyle = ComboBoxStyle.DropDownList };
+			PhoneFormat.Items.AddRange(new object[] { "+(?{62}-?)", "+(?{60}-?)", "+(?{65}-?)" });
+			LblFilterPhoneInitial = new UILabel { Name = "LblFilterPhoneInitial", Text = "Phone prefixes", Bounds = new Rectangle(30, 192, 115, 23) };
+			FilterPhoneInitial = new UITextBox { Name = "FilterPhoneInitial", Bounds = new Rectangle(150, 190, 260, 23) };
+			FilterPhoneInitialInfo = new UILabel { Name = "FilterPhoneInitialInfo", Bounds = new Rectangle(150, 217, 300, 23) };
+			LblInterval = new UILabel { Name = "LblInterval", Bounds = new Rectangle(15, 250, 300, 23), Font = LblLogin.Font };
+			LblIntervalList = new UILabel { Name = "LblIntervalList", Bounds = new Rectangle(30, 280, 115, 23) };
+			IntervalListMin = new UITextBox { Name = "IntervalListMin", Bounds = new Rectangle(150, 278, 50, 23) };
+			uiLabel11 = new UILabel { Name = "uiLabel11", Text = "-", Bounds = new Rectangle(205, 280, 15, 23) };
+			IntervalListMax = new UITextBox { Name = "IntervalListMax", Bounds = new Rectangle(225, 278, 50, 23) };
+			LblSecond1 = new UILabel { Name = "LblSecond1", Bounds = new Rectangle(285, 280, 120, 23) };
+			LblIntervalNextPage = new UILabel { Name = "LblIntervalNextPage", Bounds = new Rectangle(30, 310, 115, 23) };
+			IntervalNextPageMin = new UITextBox { Name = "IntervalNextPageMin", Bounds = new Rectangle(150, 308, 50, 23) };
+			uiLabel7 = new UILabel { Name = "uiLabel7", Text = "-", Bounds = new Rectangle(205, 310, 15, 23) };
+			IntervalNextPageMax = new UITextBox { Name = "IntervalNextPageMax", Bounds = new Rectangle(225, 308, 50, 23) };
+			LblSecond2 = new UILabel { Name = "LblSecond2", Bounds = new Rectangle(285, 310, 120, 23) };
+			LblIntervalDetail = new UILabel { Name = "LblIntervalDetail", Bounds = new Rectangle(30, 340, 115, 23) };
+			IntervalDetailMin = new UITextBox { Name = "IntervalDetailMin", Bounds = new Rectangle(150, 338, 50, 23) };
+			uiLabel1 = new UILabel { Name = "uiLabel1", Text = "-", Bounds = new Rectangle(205, 340, 15, 23) };
+			IntervalDetailMax = new UITextBox { Name = "IntervalDetailMax", Bounds = new Rectangle(225, 338, 50, 23) };
+			LblSecond3 = new UILabel { Name = "LblSecond3", Bounds = new Rectangle(285, 340, 120, 23) };
+			BtnReset = new UISymbolButton { Name = "BtnReset", Bounds = new Rectangle(30, 380, 160, 30) };
+			TabOptions.Controls.AddRange(new Control[] { LblLogin, LblUsername, Username, LblPassword, Password, LblOptions, IsSaveOnlyHasPhone, LblPhoneFormat, PhoneFormat, LblFilterPhoneInitial, FilterPhoneInitial, FilterPhoneInitialInfo, LblInterval,
+				LblIntervalList, IntervalListMin, uiLabel11, IntervalListMax, LblSecond1, LblIntervalNextPage, IntervalNextPageMin, uiLabel7, IntervalNextPageMax, LblSecond2, LblIntervalDetail, IntervalDetailMin, uiLabel1, IntervalDetailMax, LblSecond3, BtnReset });
+			LblFilterUrls = new UILabel { Name = "LblFilterUrls", Bounds = new Rectangle(15, 12, 400, 23) };
+			FilterUrls = new UITextBox { Name = "FilterUrls", Bounds = new Rectangle(15, 40, 440, 370), Multiline = true, ScrollBars = ScrollBars.Vertical };
+			TabFilters.Controls.AddRange(new Control[] { LblFilterUrls, FilterUrls });
+			Tab1.TabPages.AddRange(new[] { TabOptions, TabFilters });
+			Controls.Add(Tab1);
+			Tab1.BringToFront();
+			Name = "FrmIndonetworkCoIdSetting";
+			ClientSize = new Size(480, 500);
+			StartPosition = FormStartPosition.CenterParent;
+			Load += FrmIndonetworkCoIdSetting_Load;
+			PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
+			IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;
+			FilterPhoneInitial.TextChanged += FilterPhoneInitial_TextChanged;
+			BtnReset.Click += BtnReset_Click;
+			btnOK.Click += btnOK_Click;
+		}
 
         private void PhoneFormat_SelectedIndexChanged(object sender, EventArgs e)
         {

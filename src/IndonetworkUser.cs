@@ -47,3 +47,11 @@ public class IndonetworkUserData
 
     public string verification_status { get; set; }
 }
+
+public class IndonetworkUserImages
+{
+}
+
+public class IndonetworkShowroomAddress
+{
+}
