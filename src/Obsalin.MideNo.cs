@@ -35,7 +35,6 @@ namespace Obsalin
                 BtnProses.Enabled = false;
                 step = 3;
                 Session.Category = Category.Text;
-                Session.TargetLimit = Convert.ToInt32(LimitResults.Text);
                 Session.IsDebug = IsDebug.Checked;
                 Session.IsLoadImage = IsLoadImages.Checked;
                 step = 4;
