@@ -23,7 +23,7 @@ namespace Obsalin
 
         private void BtnMideNo_Click(object sender, EventArgs e)
         {
-            string file = Path.Combine(Application.StartupPath, "ZC.json");
+            string file = FrmMideNo.SessionFile("ZC");
             AppSession session = File.Exists(file) ? JsonConvert.DeserializeObject<AppSession>(File.ReadAllText(file)) : new AppSession("ZC", "MideNo", new AppSettings());
             new FrmMideNo(session) { FrmMenu = this, Account = Environment.UserName }.Show();
         }

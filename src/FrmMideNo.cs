@@ -102,7 +102,12 @@ namespace Obsalin
         {
             if (withData)
                 Session.SetData(Result.Datas, Log.Datas);
-            File.WriteAllText(Path.Combine(Application.StartupPath, Session.Code + ".json"), JsonConvert.SerializeObject(Session, Formatting.Indented));
+            File.WriteAllText(SessionFile(Session.Code), JsonConvert.SerializeObject(Session, Formatting.Indented));
+        }
+
+        public static string SessionFile(string code)
+        {
+            return Path.Combine(Application.StartupPath, code + ".json");
         }
     }
 }
