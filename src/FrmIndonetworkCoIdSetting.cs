@@ -198,9 +198,9 @@ namespace Obsalin
 				{
 					IntervalDetailMax.Text = "0";
 				}
-				if (StringHelper.Right(FilterUrls.Text, 1) == Environment.NewLine)
+				if (StringHelper.Right(FilterUrls.Text, Environment.NewLine.Length) == Environment.NewLine)
 				{
-					FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - 1);
+					FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - Environment.NewLine.Length);
 				}
 
 				i = 3;
