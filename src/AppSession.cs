@@ -55,7 +55,7 @@ namespace Obsalin
             Name = name;
             LastProcess = "";
             SearchKeyword = "";
-            Category = StaticData.StringEmpty;
+            Category = string.Empty;
             TargetLimit = Constant.Limit10;
             IsDebug = false;
             IsLoadImage = false;

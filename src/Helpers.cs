@@ -5,11 +5,6 @@ using System.Windows.Forms;
 
 namespace Obsalin
 {
-    public static class StaticData
-    {
-        public const string StringEmpty = "";
-    }
-
     public static class Constant
     {
         public const int Limit10 = 10;
