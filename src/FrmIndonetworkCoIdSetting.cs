@@ -257,7 +257,7 @@ namespace Obsalin
 
 		public void TranslateForm()
         {
-			CT ct = global::Obsalin.CT.Current;
+			CT ct = CT.Current;
 
             Text = ct.Options;           
             TabOptions.Text = ct.Options;

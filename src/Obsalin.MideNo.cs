@@ -28,7 +28,7 @@ namespace Obsalin
                 step = 1;
                 if (string.IsNullOrEmpty(SaveToList.Text))
                 {
-                    ShowWarningDialog(Sunny.UI.BaseConfig<CT>.Current.SelectListBeforeStart, false);
+                    ShowWarningDialog(CT.Current.SelectListBeforeStart, false);
                     return;
                 }
                 step = 2;
@@ -40,7 +40,7 @@ namespace Obsalin
                 step = 4;
                 Session.LastProcess = "";
 
-                AddLog(Sunny.UI.BaseConfig<CT>.Current.Starting, "START", true);
+                AddLog(CT.Current.Starting, "START", true);
                 ((dynamic)FrmMenu).CheckRDP(Account, "ZC");
                 Log.ClearData();
                 Result.ClearData();
@@ -75,7 +75,7 @@ namespace Obsalin
                 Session.IsProcessing = true;
                 Session.IsStopScroll = false;
 
-                BtnProses.Text = Sunny.UI.BaseConfig<CT>.Current.Stop;
+                BtnProses.Text = CT.Current.Stop;
 
                 Session.JmlInsert = 0;
                 Session.JmlUpdate = 0;
