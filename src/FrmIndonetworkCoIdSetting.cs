@@ -165,14 +165,14 @@ namespace Obsalin
 		/// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
 		private void btnOK_Click(object sender, EventArgs e)
         {
-			int i = 0;
+			int step = 0;
 
 			try
 			{				
 				Session.Cfg.PhoneFormat = PhoneFormat.Text;
 				Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
 
-				i = 2;
+				step = 2;
 
 				if (IntervalListMin.Text == "")
 				{
@@ -203,7 +203,7 @@ namespace Obsalin
 					FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - Environment.NewLine.Length);
 				}
 
-				i = 3;
+				step = 3;
 
 
 				Session.Cfg.Username = Username.Text;
@@ -221,7 +221,7 @@ namespace Obsalin
 			}
 			catch (Exception ex)
 			{
-				App.Debug($"tagInit.BtnOK_Click=>LINE_NUM={i} : {ex.Message}", "");
+				App.Debug($"tagInit.BtnOK_Click=>LINE_NUM={step} : {ex.Message}", "");
 			}
 		}
 
@@ -290,15 +290,15 @@ namespace Obsalin
 
 				if (string.IsNullOrEmpty(PhoneFormat.Text) == false && string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
 				{
-					string p = StringHelper.GetBetween(PhoneFormat.Text, "(?{", "}-?)");
+					string countryCode = StringHelper.GetBetween(PhoneFormat.Text, "(?{", "}-?)");
 
 					if (string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
 					{
-						string[] prefix = FilterPhoneInitial.Text.Split(',');
+						string[] prefixes = FilterPhoneInitial.Text.Split(',');
 
 						List<string> list = new List<string>();
-						foreach (string kdp in prefix)
-							list.Add(p + kdp + ")");
+						foreach (string prefix in prefixes)
+							list.Add(countryCode + prefix + ")");
 
 						s = string.Join("|", list);
 					}
